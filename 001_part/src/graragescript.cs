@@ -316,7 +316,7 @@ public class graragescript : MonoBehaviour {
 	/// Overlay shown on the play button while the viewed vehicle is locked.
 	/// </summary>
 	public GameObject playbtninactive;
-	public AdmobMIRETRA_Interstitial intersitial;
+	public AdmobVNTIS_Interstitial intersitial;
 	/// <summary>
 	/// Zero-based index of the vehicle on screen, kept in the range 0 to 7 by next and previous.
 	/// Update redraws the whole screen from this value and PlayerPrefs on every frame, so a

@@ -24,6 +24,7 @@ public class countdownjava : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator getReady()
     {
+        Timer_Script.startRace = false;
         showCountdown = true;
         countdown = "3";
         yield return new UnityEngine.WaitForSeconds(1f);
@@ -32,6 +33,7 @@ public class countdownjava : UnityEngine.MonoBehaviour
         countdown = "1";
         yield return new UnityEngine.WaitForSeconds(1f);
         countdown = "GO";
+        Timer_Script.startRace = true;
         yield return new UnityEngine.WaitForSeconds(1f);
         showCountdown = false;
         countdown = string.Empty;
