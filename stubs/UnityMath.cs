@@ -148,6 +148,7 @@ namespace UnityEngine
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
         public static float Abs(float f) { return Math.Abs(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 
     public struct Color

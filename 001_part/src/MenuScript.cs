@@ -83,14 +83,14 @@ public class MenuScript : MonoBehaviour {
 
     public void tilt()
     {
-        PlayerPrefs.SetInt("steering", 1);
+        PlayerPrefs.SetInt("steering", 0);
         tiltbtn.SetActive(true);
         touchbtn.SetActive(false);
     }
 
     public void touch()
     {
-        PlayerPrefs.SetInt("steering", 0);
+        PlayerPrefs.SetInt("steering", 1);
         tiltbtn.SetActive(false);
         touchbtn.SetActive(true);
     }

@@ -15,10 +15,9 @@ public class graragescript : MonoBehaviour {
 		// Update rewrites this number from the index on the first frame.
 		bikenumber.text="1";
 		PlayerPrefs.SetInt("totalcoins",97000);
-		// Here the stored value is compared against 0 to 7. The select, buy and play methods write
-		// it as the index plus one (1 to 8). A stored 2 therefore opens the screen on the vehicle
-		// at index 2, the third vehicle.
-		int cars=PlayerPrefs.GetInt("selectedcar");
+		// The select, buy and play methods write the index plus one (1 to 8), so one is taken off
+		// here; with no vehicle stored yet the screen opens on the first.
+		int cars=Mathf.Max(PlayerPrefs.GetInt("selectedcar")-1,0);
 		check=cars;
 		// Index 0 is never locked: no ownership key is read for it anywhere in this class.
 		if(cars==0){

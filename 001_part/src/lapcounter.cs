@@ -114,11 +114,13 @@ public class lapcounter : MonoBehaviour
 
     public void restart()
     {
+        Time.timeScale = 1f;
         SceneManager.LoadScene("Simple");
     }
 
     public void Home()
     {
-        SceneManager.LoadScene("Simple");
+        Time.timeScale = 1f;
+        SceneManager.LoadScene("Mainmenu");
     }
 }

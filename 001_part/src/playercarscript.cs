@@ -21,14 +21,13 @@ public class playercarscript : MonoBehaviour
 
     void OnTriggerExit(Collider other)
     {
-        // Every trigger exit counts, traffic or not.
-        tiltscript.closecalls++;
         i++;
         Debug.Log(i.ToString());
 
         if (other.gameObject.tag == ("traffic"))
         {
             Debug.Log("close call");
+            tiltscript.closecalls++;
             tiltscript.closecall = true;
             tiltscript.timescore1 = 0;
             tiltscript.closecall2 = true;

@@ -128,13 +128,13 @@ public class tiltscript : MonoBehaviour {
         totaltime = 100;
         km = 0;
         time = totaltime;
-        // Only game mode 2 counts driving against traffic and runs the countdown. The countdown
-        // label is hidden in every mode.
+        // Only game mode 2 counts driving against traffic and runs the countdown, and only it
+        // shows the countdown label.
         if (PlayerPrefs.GetInt("gamemode") == 2) {
             StartCoroutine("timer");
             oppositetrigger.SetActive(true);
             oppositecheck = true;
-            timeleft.SetActive(false);
+            timeleft.SetActive(true);
         } else {
             oppositecheck = false;
             oppositedirection = 0;
@@ -783,14 +783,15 @@ public class tiltscript : MonoBehaviour {
     }
     //coroutines
     IEnumerator timer() {
-        // time counts down 1 every 0.8 s from 100, reaching 0 after about 80 s. It then idles
-        // without ending the run.
+        // time counts down 1 every 0.8 s from 100, reaching 0 after about 80 s, and then the run
+        // ends.
         while (pausecheck == false) {
             while (time > 0) {
                 time -= 1;
                 yield return new WaitForSeconds(0.8f);
 
             }
+            Gameover = true;
             yield return null;
         }
     }
