@@ -12,7 +12,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Host
 {
-    static string shownScene;
+    static int shownLoad;
     static readonly Dictionary<GameObject, bool> shown = new Dictionary<GameObject, bool>();
     static readonly Dictionary<Component, string> values = new Dictionary<Component, string>();
     static string shownGui = "";
@@ -36,7 +36,7 @@ public static class Host
     {
         Engine.Reset();
         Engine.sceneBuilder = Scenes.Build;
-        shownScene = null;
+        shownLoad = 0;
         Engine.Load("Mainmenu");
     }
 
@@ -60,9 +60,7 @@ public static class Host
             case "enter": case "exit": case "hit":
                 if (words.Length != 3 || Named(words[1]).Count == 0 || Named(words[2]).Count == 0)
                     return "nothing here named " + string.Join(" or ", words.Skip(1));
-                foreach (GameObject a in Named(words[1]))
-                    foreach (GameObject b in Named(words[2]))
-                        Contact(words[0], a, b);
+                Contact(words[0], Named(words[1])[0], Named(words[2])[0]);
                 break;
             case "tiltx":
                 Input.acceleration = new Vector3(Number(words, 1), Input.acceleration.y, Input.acceleration.z);
@@ -132,10 +130,10 @@ public static class Host
     public static string Screen()
     {
         List<string> lines = new List<string>();
-        if (Engine.sceneName != shownScene)
+        if (Engine.loads != shownLoad)
         {
-            shownScene = Engine.sceneName;
-            lines.Add("scene: " + shownScene);
+            shownLoad = Engine.loads;
+            lines.Add("scene: " + Engine.sceneName);
             shown.Clear();
             values.Clear();
         }

@@ -19,6 +19,8 @@ namespace UnityEngine
         /// <summary>Builds a scene by its name; the host registers it.</summary>
         public static Action<string> sceneBuilder;
         public static string sceneName;
+        /// <summary>How many scenes have loaded, a reload of the same one included.</summary>
+        public static int loads;
         /// <summary>What a player would see of this frame and the last ones: Debug.Log lines, GUI text, URLs, quitting.</summary>
         public static readonly List<string> log = new List<string>();
         public static readonly List<string> gui = new List<string>();
@@ -49,6 +51,7 @@ namespace UnityEngine
             scene.Clear();
             coroutines.Clear();
             sceneName = name;
+            loads++;
             sceneBuilder(name);
             Frame();
         }

@@ -1174,9 +1174,9 @@ public class graragescript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Stores the viewed vehicle as the selected one, written as index plus one. Index 0 is always
-	/// stored. Any other index is stored only when its ownership key is 1; otherwise the stored
-	/// choice stays as it was.
+	/// Stores the viewed vehicle as the selected one, written as index plus one, and opens the track
+	/// choice. Index 0 is always stored. Any other index is stored only when its ownership key is 1;
+	/// otherwise the stored choice stays as it was and the garage stays open.
 	/// </summary>
 	public void select(){
 		if(check==0){
@@ -1216,6 +1216,10 @@ public class graragescript : MonoBehaviour {
 			if(PlayerPrefs.GetInt("car8")==1){
 				PlayerPrefs.SetInt ("selectedcar",8);
 			}
+		}
+		// A vehicle chosen goes on to the track choice.
+		if(PlayerPrefs.GetInt("selectedcar")==check+1){
+			Application.LoadLevel("Location");
 		}
 	}
 	/// <summary>
