@@ -71,6 +71,7 @@ public static class Scenes
         Add("finishline", typeof(laprecord), typeof(PlayerManager), typeof(lapcounter), typeof(Collider));
         Add("countdownjava", typeof(countdownjava));
 
+        Object("FL_Collider", player.transform.position, typeof(Collider));
         Road road = Object("road", Vector3.zero, typeof(Road), typeof(Collider)).GetComponent<Road>();
         WayPoints<WayPoint>(50);
         WayPoints<WayPoint2>(55);

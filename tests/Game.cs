@@ -29,6 +29,14 @@ public abstract class Game
             Assert.Null(Host.Command(line));
     }
 
+    /// <summary>Opens a race scene as the game does after its menus, with these choices saved.</summary>
+    protected static void Race(int car = 1, int mode = 0, string scene = "level1")
+    {
+        PlayerPrefs.SetInt("selectedcar", car);
+        PlayerPrefs.SetInt("gamemode", mode);
+        Engine.Load(scene);
+    }
+
     protected static GameObject Find(string name)
     {
         return Engine.Objects.First(go => go.name == name);
