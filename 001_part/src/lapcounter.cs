@@ -114,12 +114,14 @@ public class lapcounter : MonoBehaviour
 
     public void restart()
     {
+        lapcheck = false;
         Time.timeScale = 1f;
         SceneManager.LoadScene("Simple");
     }
 
     public void Home()
     {
+        lapcheck = false;
         Time.timeScale = 1f;
         SceneManager.LoadScene("Mainmenu");
     }
