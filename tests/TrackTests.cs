@@ -27,16 +27,21 @@ public class TrackTests : Game
     public void TracksShowLockedBuyableOrOpenByCoinsAndTheirKey()
     {
         Do("play", "select");
-        PlayerPrefs.SetInt("totalcoins", 29999);
+        PlayerPrefs.SetInt("totalcoins", 15000);
         Do("1");
         Assert.True(Shown("rainylocked") && Shown("citylockedgray"));
         Assert.False(Shown("rainylockedgray") || Shown("citylocked"));
         PlayerPrefs.SetInt("totalcoins", 14999);
         Do("1");
         Assert.True(Shown("rainylockedgray"));
+        Assert.False(Shown("rainylocked"));
+        PlayerPrefs.SetInt("totalcoins", 29999);
+        Do("1");
+        Assert.True(Shown("citylockedgray"));
         PlayerPrefs.SetInt("totalcoins", 45000);
         Do("1");
         Assert.True(Shown("citylocked"));
+        Assert.False(Shown("citylockedgray"));
         Do("buyrainy", "buycity");
         Assert.Equal(0, PlayerPrefs.GetInt("totalcoins"));
         Assert.True(Shown("rainy") && Shown("city"));
