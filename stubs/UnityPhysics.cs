@@ -40,7 +40,6 @@ namespace UnityEngine
     public struct RaycastHit
     {
         public Collider collider;
-        public float distance;
     }
 
     public struct ContactPoint
@@ -73,7 +72,6 @@ namespace UnityEngine
                     || !Slab(origin.z, d.z, min.z, max.z, ref enter, ref exit) || enter <= 0 || enter > nearest) continue;
                 nearest = enter;
                 hitInfo.collider = box;
-                hitInfo.distance = enter;
             }
             return hitInfo.collider != null;
         }
