@@ -33,11 +33,15 @@ public class GarageTests : Game
     [Fact]
     public void BuyingACarPaysItsPriceOwnsAndSelectsIt()
     {
-        Do("play", "next", "buy");
-        Assert.Equal(97000 - 20000, PlayerPrefs.GetInt("totalcoins"));
+        Do("play");
+        Assert.Equal("97000", Text("totalcoins"));
+        Do("next", "buy");
+        Assert.Equal("77000", Text("totalcoins"));
         Assert.Equal(1, PlayerPrefs.GetInt("car2"));
         Assert.Equal(2, PlayerPrefs.GetInt("selectedcar"));
         Assert.False(Shown("locke"));
+        Do("speedplus");
+        Assert.Equal("76500", Text("totalcoins"));
     }
 
     [Fact]

@@ -61,9 +61,9 @@ public class RaceTests : Game
         Do("hit car1 trafficcar(Clone)");
         Assert.Equal("0", Text("gameover_100KM"));
         Race(1);
-        Do("racepressed", "100");
+        Do("racepressed", "300", "breakpressed", "60", "racepressed", "60");
         Do("hit car1 trafficcar(Clone)");
-        Assert.NotEqual("0", Text("gameover_100KM"));
+        Assert.Equal("0.2", Text("gameover_100KM"));
     }
 
     [Fact]
@@ -138,8 +138,13 @@ public class RaceTests : Game
         Assert.False(Shown("Gameoverview"));
         Do("tiltscript.moregame");
         Assert.Single(Engine.urls);
-        Do("tiltscript.Home");
+        Do("pause", "tiltscript.restart", "1");
+        Assert.Equal(1, Time.timeScale);
+        Do("pause", "tiltscript.Home");
         Assert.Equal("Mainmenu", Engine.sceneName);
+        Do("play", "play", "300");
+        Assert.Equal("", string.Join("", Engine.gui));
+        Assert.Equal("5", Text("totalscoretext"));
     }
 
     [Fact]
@@ -156,8 +161,9 @@ public class RaceTests : Game
         Assert.True(tiltscript.Gameover);
         Assert.Equal("0", Text("timeremain"));
         Assert.True(Shown("Gameoverview"));
-        Assert.NotEqual("0", Text("gameover_oppositedirection"));
-        Assert.True(PlayerPrefs.GetInt("totalcoins") > 0);
+        Assert.Equal("4", Text("gameover_oppositedirection"));
+        Assert.Equal(new[] { "81", "85" }, new[] { Text("gameover_score"), Text("grandtotaltext") });
+        Assert.Equal(85, PlayerPrefs.GetInt("totalcoins"));
         Race(1, 0);
         Assert.False(Shown("timeleft"));
     }

@@ -331,6 +331,7 @@ public class graragescript : MonoBehaviour {
 	/// and the coin balance.
 	/// </summary>
 	void Update () {
+		totalcoins.text = PlayerPrefs.GetInt("totalcoins").ToString();
 		if(check==0){
 			buybtngray.SetActive(false);
 			buybtn.SetActive(false);

@@ -87,6 +87,8 @@ public class tiltscript : MonoBehaviour {
     public static bool oppositecheck;
     public GameObject oppositetrigger;
     private int oppositedirection;
+    private bool oppositerunning;
+    private bool kilometer_100kmrunning;
     private int grandtotal;
     public Text grandtotaltext;
     public GameObject pausemenu;
@@ -383,7 +385,7 @@ public class tiltscript : MonoBehaviour {
                 addscore = false;
             }
         } else if (pausecheck == true) {
-            // Time.timeScale must be set back to 1 by continuebtn or restart. Otherwise timed
+            // Time.timeScale must be set back to 1 by continuebtn, restart or Home. Otherwise timed
             // coroutines stay frozen in the next scene.
             Time.timeScale = 0;
         } else {
@@ -393,6 +395,8 @@ public class tiltscript : MonoBehaviour {
             kmtext.text = km.ToString();
             // Not used for movement. Motion is done by Translate, not by the Rigidbody.
             Vector3 velocity = car.GetComponent<Rigidbody>().velocity;
+            // Braking or coasting stops kilometer_100km below, so the next burst starts a new copy.
+            if (racebtn != 0) kilometer_100kmrunning = false;
 
             //car1
             if (PlayerPrefs.GetInt("selectedcar") == 1)
@@ -812,6 +816,9 @@ public class tiltscript : MonoBehaviour {
     /// Runs at the same rate as kilometer, but only while the car is held above 100 km/h.
     /// </summary>
     IEnumerator kilometer_100km() {
+        // Update starts it every frame above 100 km/h; only the first copy runs.
+        if (kilometer_100kmrunning) yield break;
+        kilometer_100kmrunning = true;
         while (pausecheck == false) {
             while (kmdistance > -1) {
                 kmdistance += 0.1f;
@@ -832,9 +839,12 @@ public class tiltscript : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Adds 1 every 20 s while oppositecheck is set.
+    /// Adds 1 every 20 s while oppositecheck is set. Update starts it every frame; only the first
+    /// copy runs.
     /// </summary>
     IEnumerator opposite() {
+        if (oppositerunning) yield break;
+        oppositerunning = true;
         while (pausecheck == false) {
             while (oppositedirection > -1) {
                 oppositedirection += 1;
@@ -845,14 +855,17 @@ public class tiltscript : MonoBehaviour {
     }
     //level checkpoints and button functions
     public void Home() {
+        pausecheck = false;
+        Time.timeScale = 1f;
         SceneManager.LoadScene("Mainmenu");
     }
     /// <summary>
-    /// Clears the static flag and restores timeScale before reloading, because both persist across
-    /// scene loads.
+    /// Clears the static flags and restores timeScale before reloading, because they persist across
+    /// scene loads. Left set, pausecheck would make Update stop time again before the load.
     /// </summary>
     public void restart() {
         tiltscript.Gameover = false;
+        pausecheck = false;
         Time.timeScale = 1f;
         SceneManager.LoadScene(SceneManager.GetActiveScene().name, LoadSceneMode.Single);
     }
