@@ -57,6 +57,9 @@ public static class Host
                 if (words.Length != 2 || Named(words[1]).Count == 0) return "nothing here named " + line.Substring(3).Trim();
                 foreach (GameObject go in Named(words[1])) go.SendMessage("OnMouseDown");
                 break;
+            case "look":
+                if (words.Length != 2 || Named(words[1]).Count == 0) return "nothing here named " + line.Substring(4).Trim();
+                return string.Join(Environment.NewLine, Named(words[1]).Select(Look));
             case "enter": case "exit": case "hit":
                 if (words.Length != 3 || Named(words[1]).Count == 0 || Named(words[2]).Count == 0)
                     return "nothing here named " + string.Join(" or ", words.Skip(1));
@@ -89,6 +92,14 @@ public static class Host
     static List<GameObject> Named(string name)
     {
         return Engine.Objects.Where(go => go.activeSelf && go.name == name).ToList();
+    }
+
+    /// <summary>Where an object is: its position, its rotation in Euler angles, and its material where it has a Renderer.</summary>
+    static string Look(GameObject go)
+    {
+        Renderer renderer = go.GetComponent<Renderer>();
+        return go.name + ": at " + go.transform.position + ", turned " + go.transform.eulerAngles
+            + (renderer != null && renderer.material != null ? ", material " + renderer.material.name : "");
     }
 
     /// <summary>A met B: OnTriggerEnter, OnTriggerExit or OnCollisionEnter on A's scripts, with B's collider.</summary>
