@@ -149,6 +149,7 @@ namespace UnityEngine
         public static float Abs(float f) { return Math.Abs(f); }
         public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static int Max(int a, int b) { return Math.Max(a, b); }
+        public static int Min(int a, int b) { return Math.Min(a, b); }
     }
 
     public struct Color

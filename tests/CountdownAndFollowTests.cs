@@ -38,6 +38,8 @@ public class CountdownAndFollowTests : Game
         Vector3 from = car.position;
         Do("enter follow target1", "20");
         Assert.Equal(0, Vector3.Distance((car.position - from).normalized, (second - from).normalized), 3);
+        Do("enter follow target2", "enter follow target2", "enter follow target3", "enter follow target3", "240");
+        Assert.Equal(Find("target3").transform.position, car.position);
     }
 
     [Fact]

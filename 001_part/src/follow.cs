@@ -33,8 +33,8 @@ public class follow : MonoBehaviour
         }
         
         float step = 1*Time.deltaTime;
-        // Truncates, so 1.5 still targets index 1; an index past the array end throws.
-        int d = (int)i;        
+        // Truncates, so 1.5 still targets index 1; past the last target the car stays on it.
+        int d = Mathf.Min((int)i, target.Length - 1);
         player.GetComponent<Animator>().enabled = true;
         // curSpeed is a distance per frame, not scaled by deltaTime.
         transform.position = Vector3.MoveTowards(transform.position, target[d].position, curSpeed); //moves the car towards the target
