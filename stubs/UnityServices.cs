@@ -49,10 +49,10 @@ namespace UnityEngine
     {
         static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 
-        public static int GetInt(string key)
+        public static int GetInt(string key, int defaultValue = 0)
         {
             int value;
-            return ints.TryGetValue(key, out value) ? value : 0;
+            return ints.TryGetValue(key, out value) ? value : defaultValue;
         }
 
         public static void SetInt(string key, int value) { ints[key] = value; }

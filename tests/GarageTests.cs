@@ -17,6 +17,11 @@ public class GarageTests : Game
         Assert.Equal("4", Text("bikenumber"));
         Assert.True(Shown("buybtngray"));
         Assert.Equal(1, Script<AdmobVNTIS_Interstitial>().shown);
+        Do("previous", "previous", "previous");
+        Assert.False(Shown("playbtninactive") || Shown("price1") || Shown("price3"));
+        Assert.False(Shown("speed_btn_gray") || Shown("handling_btn_gray") || Shown("brake_btn_gray"));
+        Assert.True(Shown("speed_btn"));
+        Assert.Equal(0.7f, Slider("speed"));
     }
 
     [Fact]
@@ -39,8 +44,8 @@ public class GarageTests : Game
         Assert.Equal("77000", Text("totalcoins"));
         Assert.Equal(1, PlayerPrefs.GetInt("car2"));
         Assert.Equal(2, PlayerPrefs.GetInt("selectedcar"));
-        Assert.False(Shown("locke"));
-        Do("speedplus");
+        Assert.False(Shown("locke") || Shown("price1"));
+        Do("speedplus", "back", "play");
         Assert.Equal("76500", Text("totalcoins"));
     }
 

@@ -14,7 +14,8 @@ public class graragescript : MonoBehaviour {
 	void Start () {
 		// Update rewrites this number from the index on the first frame.
 		bikenumber.text="1";
-		PlayerPrefs.SetInt("totalcoins",97000);
+		// A new player starts with 97000 coins; a saved balance is kept.
+		PlayerPrefs.SetInt("totalcoins",PlayerPrefs.GetInt("totalcoins",97000));
 		// The select, buy and play methods write the index plus one (1 to 8), so one is taken off
 		// here; with no vehicle stored yet the screen opens on the first.
 		int cars=Mathf.Max(PlayerPrefs.GetInt("selectedcar")-1,0);
@@ -332,6 +333,15 @@ public class graragescript : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		totalcoins.text = PlayerPrefs.GetInt("totalcoins").ToString();
+		// Only a locked vehicle's branch below shows its price again.
+		price1.SetActive(false);
+		price2.SetActive(false);
+		price3.SetActive(false);
+		price4.SetActive(false);
+		price5.SetActive(false);
+		price6.SetActive(false);
+		price7.SetActive(false);
+		price8.SetActive(false);
 		if(check==0){
 			buybtngray.SetActive(false);
 			buybtn.SetActive(false);
@@ -344,6 +354,7 @@ public class graragescript : MonoBehaviour {
 			car7.SetActive(false);
 			car8.SetActive(false);
 			locke.SetActive(false);
+			playbtninactive.SetActive(false);
 			spec1.SetActive(true);	
 			spec2.SetActive(false);
 			spec3.SetActive(false);
@@ -361,6 +372,11 @@ public class graragescript : MonoBehaviour {
 				speed_btn.SetActive(false);
 				speed_btn_gray.SetActive(true);
 			}
+			else{
+				speed_btn.SetActive(true);
+				speed_btn_gray.SetActive(PlayerPrefs.GetInt("totalcoins")<500);
+				speed.value=0.7f;
+			}
 			if(PlayerPrefs.GetInt ("car1handle")==1){
 				handling.value=0.7f;
 				handling_btn.SetActive(false);
@@ -368,6 +384,7 @@ public class graragescript : MonoBehaviour {
 			}
 			else{
 				handling_btn.SetActive(true);
+				handling_btn_gray.SetActive(PlayerPrefs.GetInt("totalcoins")<500);
 				handling.value=0.6f;
 			}
 			if(PlayerPrefs.GetInt ("car1brake")==1){
@@ -377,6 +394,7 @@ public class graragescript : MonoBehaviour {
 			}
 			else{
 				brake_btn.SetActive(true);
+				brake_btn_gray.SetActive(PlayerPrefs.GetInt("totalcoins")<500);
 				braking.value=0.6f;
 			}
 		}
