@@ -19,7 +19,7 @@ public class graragescript : MonoBehaviour {
 		// The select, buy and play methods write the index plus one (1 to 8), so one is taken off
 		// here; with no vehicle stored yet the screen opens on the first.
 		int cars=Mathf.Max(PlayerPrefs.GetInt("selectedcar")-1,0);
-		check=cars;
+		carIndex=cars;
 		// Index 0 is never locked: no ownership key is read for it anywhere in this class.
 		if(cars==0){
 			car1.SetActive(true);
@@ -322,7 +322,7 @@ public class graragescript : MonoBehaviour {
 	/// Update redraws the whole screen from this value and PlayerPrefs on every frame, so a
 	/// purchase shows on the next frame without any explicit refresh.
 	/// </summary>
-	private int check=0;
+	private int carIndex=0;
 	public Text totalcoins;
 	public Text bikenumber;
 	/// <summary>
@@ -342,7 +342,7 @@ public class graragescript : MonoBehaviour {
 		price6.SetActive(false);
 		price7.SetActive(false);
 		price8.SetActive(false);
-		if(check==0){
+		if(carIndex==0){
 			buybtngray.SetActive(false);
 			buybtn.SetActive(false);
 			car1.SetActive(true);	
@@ -401,7 +401,7 @@ public class graragescript : MonoBehaviour {
 		// Index 1 follows the pattern used for every owned or locked vehicle below. When owned,
 		// each unbought upgrade shows its button. The gray version is laid over it while coins are
 		// below 500, the cost of one upgrade in speedplus, handlingplus and brakingplus.
-		if(check==1){
+		if(carIndex==1){
 			bikenumber.text="2";
 			car1.SetActive(false);	
 			car2.SetActive(true);
@@ -514,7 +514,7 @@ public class graragescript : MonoBehaviour {
 				braking.value=0.6f;
 			}
 		}
-		if(check==2){
+		if(carIndex==2){
 			// Grays all three upgrade buttons first when coins are below 500. The owned or locked
 			// branch that follows sets each button again in the same frame, so whatever that
 			// branch sets last is what gets drawn.
@@ -625,7 +625,7 @@ public class graragescript : MonoBehaviour {
 				braking.value=0.6f;
 			}
 		}
-		if(check==3){
+		if(carIndex==3){
 			if(PlayerPrefs.GetInt("totalcoins")<500){
 			 	speed_btn_gray.SetActive(true);
 				handling_btn_gray.SetActive(true);
@@ -733,7 +733,7 @@ public class graragescript : MonoBehaviour {
 				braking.value=0.7f;
 			}
 		}
-		if(check==4){
+		if(carIndex==4){
 			if(PlayerPrefs.GetInt("totalcoins")<500){
 			 	speed_btn_gray.SetActive(true);
 				handling_btn_gray.SetActive(true);
@@ -839,7 +839,7 @@ public class graragescript : MonoBehaviour {
 				speed.value=0.9f;
 			}
 		}
-		if(check==5){
+		if(carIndex==5){
 			if(PlayerPrefs.GetInt("totalcoins")<500){
 			 	speed_btn_gray.SetActive(true);
 				handling_btn_gray.SetActive(true);
@@ -948,7 +948,7 @@ public class graragescript : MonoBehaviour {
 				handling_btn_gray.SetActive(true);
 			}
 		}
-		if(check==6){
+		if(carIndex==6){
 			if(PlayerPrefs.GetInt("totalcoins")<500){
 			 	speed_btn_gray.SetActive(true);
 				handling_btn_gray.SetActive(true);
@@ -1056,7 +1056,7 @@ public class graragescript : MonoBehaviour {
 				handling_btn_gray.SetActive(true);
 			}
 		}
-		if(check==7){
+		if(carIndex==7){
 			if(PlayerPrefs.GetInt("totalcoins")<500){
 			 	speed_btn_gray.SetActive(true);
 				handling_btn_gray.SetActive(true);
@@ -1171,11 +1171,11 @@ public class graragescript : MonoBehaviour {
 	/// across that vehicle requests one on each arrival.
 	/// </summary>
 	public void next(){
-		check ++;
-		if(check>7){
-			check=7;
+		carIndex ++;
+		if(carIndex>7){
+			carIndex=7;
 		}
-		if(check==3){
+		if(carIndex==3){
 			intersitial.showInterstitial();
 		}
 	}
@@ -1184,11 +1184,11 @@ public class graragescript : MonoBehaviour {
 	/// index 3 requests an interstitial, as next does.
 	/// </summary>
 	public void previous(){
-		check --;
-		if(check<0){
-			check=0;
+		carIndex --;
+		if(carIndex<0){
+			carIndex=0;
 		}
-		if(check==3){
+		if(carIndex==3){
 			intersitial.showInterstitial();
 		}
 	}
@@ -1198,46 +1198,46 @@ public class graragescript : MonoBehaviour {
 	/// otherwise the stored choice stays as it was and the garage stays open.
 	/// </summary>
 	public void select(){
-		if(check==0){
+		if(carIndex==0){
 			PlayerPrefs.SetInt ("selectedcar",1);
 		}
-		else if(check==1){
+		else if(carIndex==1){
 			if(PlayerPrefs.GetInt("car2")==1){
 				PlayerPrefs.SetInt ("selectedcar",2);
 			}
 		}
-		else if(check==2){
+		else if(carIndex==2){
 			if(PlayerPrefs.GetInt("car3")==1){
 				PlayerPrefs.SetInt ("selectedcar",3);
 			}
 		}
-		else if(check==3){
+		else if(carIndex==3){
 			if(PlayerPrefs.GetInt("car4")==1){
 				PlayerPrefs.SetInt ("selectedcar",4);
 			}
 		}
-		else if(check==4){
+		else if(carIndex==4){
 			if(PlayerPrefs.GetInt("car5")==1){
 				PlayerPrefs.SetInt ("selectedcar",5);
 			}
 		}
-		else if(check==5){
+		else if(carIndex==5){
 			if(PlayerPrefs.GetInt("car6")==1){
 				PlayerPrefs.SetInt ("selectedcar",6);
 			}
 		}
-		else if(check==6){
+		else if(carIndex==6){
 			if(PlayerPrefs.GetInt("car7")==1){
 				PlayerPrefs.SetInt ("selectedcar",7);
 			}
 		}
-		else if(check==7){
+		else if(carIndex==7){
 			if(PlayerPrefs.GetInt("car8")==1){
 				PlayerPrefs.SetInt ("selectedcar",8);
 			}
 		}
 		// A vehicle chosen goes on to the track choice.
-		if(PlayerPrefs.GetInt("selectedcar")==check+1){
+		if(PlayerPrefs.GetInt("selectedcar")==carIndex+1){
 			Application.LoadLevel("Location");
 		}
 	}
@@ -1247,53 +1247,53 @@ public class graragescript : MonoBehaviour {
 	/// example, 97000 coins becomes 96500 after one purchase.
 	/// </summary>
 	public void speedplus(){
-		// Exactly one of the index blocks below matches, because check is a single value from 0 to
+		// Exactly one of the index blocks below matches, because carIndex is a single value from 0 to
 		// 7. The balance read here is therefore deducted at most once per call.
 		if(PlayerPrefs.GetInt("totalcoins")>=500){
-			if(check==0){
+			if(carIndex==0){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car1speed",1);
 			}
-			if(check==1){
+			if(carIndex==1){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car2speed",1);
 			}
-			if(check==2){
+			if(carIndex==2){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car3speed",1);
 			}
-			if(check==3){
+			if(carIndex==3){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car4speed",1);
 			}
-			if(check==4){
+			if(carIndex==4){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car5speed",1);
 			}
-			if(check==5){
+			if(carIndex==5){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car6speed",1);
 			}
-			if(check==6){
+			if(carIndex==6){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car7speed",1);
 			}
-			if(check==7){
+			if(carIndex==7){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
@@ -1307,49 +1307,49 @@ public class graragescript : MonoBehaviour {
 	/// </summary>
 	public void handlingplus(){
 		if(PlayerPrefs.GetInt("totalcoins")>=500){
-			if(check==0){
+			if(carIndex==0){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car1handle",1);
 			}
-			if(check==1){
+			if(carIndex==1){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car2handle",1);
 			}
-			if(check==2){
+			if(carIndex==2){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car3handle",1);
 			}
-			if(check==3){
+			if(carIndex==3){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car4handle",1);
 			}
-			if(check==4){
+			if(carIndex==4){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car5handle",1);
 			}
-			if(check==5){
+			if(carIndex==5){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car6handle",1);
 			}
-			if(check==6){
+			if(carIndex==6){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car7handle",1);
 			}
-			if(check==7){
+			if(carIndex==7){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
@@ -1363,49 +1363,49 @@ public class graragescript : MonoBehaviour {
 	/// </summary>
 	public void brakingplus(){
 		if(PlayerPrefs.GetInt("totalcoins")>=500){
-			if(check==0){
+			if(carIndex==0){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car1brake",1);
 			}
-			if(check==1){
+			if(carIndex==1){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car2brake",1);
 			}
-			if(check==2){
+			if(carIndex==2){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car3brake",1);
 			}
-			if(check==3){
+			if(carIndex==3){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car4brake",1);
 			}
-			if(check==4){
+			if(carIndex==4){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car5brake",1);
 			}
-			if(check==5){
+			if(carIndex==5){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car6brake",1);
 			}
-			if(check==6){
+			if(carIndex==6){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
 				PlayerPrefs.SetInt ("car7brake",1);
 			}
-			if(check==7){
+			if(carIndex==7){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500;
 				PlayerPrefs.SetInt ("totalcoins",coins);
@@ -1435,7 +1435,7 @@ public class graragescript : MonoBehaviour {
 	/// leaves 47000.
 	/// </summary>
 	public void buy(){
-		if(check==1){
+		if(carIndex==1){
 			// The balance is read again after this check, and both reads return the same stored
 			// value. The deduction therefore cannot take the balance below zero.
 			if(PlayerPrefs.GetInt("totalcoins")>=20000){
@@ -1448,7 +1448,7 @@ public class graragescript : MonoBehaviour {
 				PlayerPrefs.SetInt ("selectedcar",2);
 			}
 		}
-		if(check==2){
+		if(carIndex==2){
 			if(PlayerPrefs.GetInt("totalcoins")>=50000){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-50000;
@@ -1457,7 +1457,7 @@ public class graragescript : MonoBehaviour {
 				PlayerPrefs.SetInt ("selectedcar",3);
 			}
 		}
-		if(check==3){
+		if(carIndex==3){
 			if(PlayerPrefs.GetInt("totalcoins")>=100000){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-100000;
@@ -1466,7 +1466,7 @@ public class graragescript : MonoBehaviour {
 				PlayerPrefs.SetInt ("selectedcar",4);
 			}
 		}
-		if(check==4){
+		if(carIndex==4){
 			if(PlayerPrefs.GetInt("totalcoins")>=300000){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-300000;
@@ -1475,7 +1475,7 @@ public class graragescript : MonoBehaviour {
 				PlayerPrefs.SetInt ("selectedcar",5);
 			}
 		}
-		if(check==5){
+		if(carIndex==5){
 			if(PlayerPrefs.GetInt("totalcoins")>=500000){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-500000;
@@ -1484,7 +1484,7 @@ public class graragescript : MonoBehaviour {
 				PlayerPrefs.SetInt ("selectedcar",6);
 			}
 		}
-		if(check==6){
+		if(carIndex==6){
 			if(PlayerPrefs.GetInt("totalcoins")>=700000){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-700000;
@@ -1493,7 +1493,7 @@ public class graragescript : MonoBehaviour {
 				PlayerPrefs.SetInt ("selectedcar",7);
 			}
 		}
-		if(check==7){
+		if(carIndex==7){
 			if(PlayerPrefs.GetInt("totalcoins")>=850000){
 				int coins=PlayerPrefs.GetInt ("totalcoins");
 				coins=coins-850000;
@@ -1509,23 +1509,23 @@ public class graragescript : MonoBehaviour {
 	/// </summary>
 	public void play(){
 		
-		if (check == 0) {
+		if (carIndex == 0) {
 			
 			PlayerPrefs.SetInt ("selectedcar", 1);
 		}
-		else if (check == 1) {
+		else if (carIndex == 1) {
 			PlayerPrefs.SetInt ("selectedcar", 2);
-		} else if (check == 2) {
+		} else if (carIndex == 2) {
 			PlayerPrefs.SetInt ("selectedcar", 3);
-		} else if (check == 3) {
+		} else if (carIndex == 3) {
 			PlayerPrefs.SetInt ("selectedcar", 4);
-		} else if (check == 4) {
+		} else if (carIndex == 4) {
 			PlayerPrefs.SetInt ("selectedcar", 5);
-		} else if (check == 5) {
+		} else if (carIndex == 5) {
 			PlayerPrefs.SetInt ("selectedcar", 6);
-		} else if (check == 6) {
+		} else if (carIndex == 6) {
 			PlayerPrefs.SetInt ("selectedcar", 7);
-		} else if (check == 7) {
+		} else if (carIndex == 7) {
 			PlayerPrefs.SetInt ("selectedcar", 8);
 		}
 		// The interstitial is requested after the scene load call. Application.LoadLevel replaces
