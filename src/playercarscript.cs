@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class playercarscript : MonoBehaviour
 {
-    private int i;
+    private int exits;
     // Update is called once per frame
     void Update()
     {
@@ -21,16 +21,16 @@ public class playercarscript : MonoBehaviour
 
     void OnTriggerExit(Collider other)
     {
-        i++;
-        Debug.Log(i.ToString());
+        exits++;
+        Debug.Log(exits.ToString());
 
         if (other.gameObject.tag == ("traffic"))
         {
             Debug.Log("close call");
             tiltscript.closecalls++;
             tiltscript.closecall = true;
-            tiltscript.timescore1 = 0;
-            tiltscript.closecall2 = true;
+            tiltscript.popuptime = 0;
+            tiltscript.closecallpending = true;
             // At five the multiplier stays at five, so it never exceeds the cap; below five it
             // rises by one per traffic close call.
             if (tiltscript.score == 5)

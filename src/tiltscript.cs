@@ -7,8 +7,8 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Drives the player's car each frame and runs the run's scoring, timers, pause and game-over
-/// screen. Other scripts read the static flags Gameover, pausecheck, closecall, closecall2, score
-/// and oppositecheck.
+/// screen. Other scripts read the static flags Gameover, pausecheck, closecall, closecallpending,
+/// score and oppositecheck.
 /// </summary>
 public class tiltscript : MonoBehaviour {
     /// <summary>
@@ -20,7 +20,7 @@ public class tiltscript : MonoBehaviour {
     /// Steering button state: 0 means idle, 1 means left, 2 means right. It is set by leftbutton,
     /// rightbutton and buttonup.
     /// </summary>
-    private int check;
+    private int steerbtn;
     /// <summary>
     /// Pedal state: 0 means accelerating, 1 means coasting, 2 means braking. It starts at 1, so the
     /// car cruises until a pedal is pressed.
@@ -49,10 +49,10 @@ public class tiltscript : MonoBehaviour {
     private float km;
     /// <summary>
     /// Set from outside this class. While closecall is true, scoretime counts toward the 10 s
-    /// cutoff. closecall2 means a near-miss popup is still waiting to be paid out.
+    /// cutoff. closecallpending means a near-miss popup is still waiting to be paid out.
     /// </summary>
     public static bool closecall;
-    public static bool closecall2;
+    public static bool closecallpending;
     public GameObject score1;
     public GameObject score2;
     public GameObject score3;
@@ -67,7 +67,7 @@ public class tiltscript : MonoBehaviour {
     public Text hstext;
     public Text totalscoretext;
     public static float scoretime;
-    public static float timescore1;
+    public static float popuptime;
     private int totalscore;
     public GameObject pressedspeed;
     public GameObject pressedhandling;
@@ -125,7 +125,7 @@ public class tiltscript : MonoBehaviour {
             brake1.SetActive(true);
             lrbuttons.SetActive(true);
         }
-        check = 0;
+        steerbtn = 0;
         racebtn = 1;
         totaltime = 100;
         km = 0;
@@ -370,11 +370,11 @@ public class tiltscript : MonoBehaviour {
             gameover_closecalls.text = closecalls.ToString();
             gameover_100KM.text = kmdistance.ToString();
             gameover_oppositedirection.text = oppositedirection.ToString();
-            int a = Mathf.FloorToInt(km);
-            int b = Mathf.FloorToInt(kmdistance);
+            int kmwhole = Mathf.FloorToInt(km);
+            int kmdistancewhole = Mathf.FloorToInt(kmdistance);
             // Coins earned mix units: score, whole km, close calls, whole high-speed km and
             // opposite ticks. For example, 250 + floor(3.4)=3 + 2 + floor(1.2)=1 + 4 = 260.
-            grandtotal = totalscore + a + closecalls + b + oppositedirection;
+            grandtotal = totalscore + kmwhole + closecalls + kmdistancewhole + oppositedirection;
             grandtotaltext.text = grandtotal.ToString();
             // addscore guards the save, so coins are added once per run even though this branch
             // runs every frame after game over.
@@ -393,8 +393,6 @@ public class tiltscript : MonoBehaviour {
             totalscoretext.text = totalscore.ToString();
             timeremain.text = time.ToString();
             kmtext.text = km.ToString();
-            // Not used for movement. Motion is done by Translate, not by the Rigidbody.
-            Vector3 velocity = car.GetComponent<Rigidbody>().velocity;
             // Braking or coasting stops kilometer_100km below, so the next burst starts a new copy.
             if (racebtn != 0) kilometer_100kmrunning = false;
 
@@ -671,22 +669,20 @@ public class tiltscript : MonoBehaviour {
             }
 
             //position
-            Vector3 pos = transform.position;
             // Button steering and tilt steering both apply. If both are active in the same frame,
             // the sideways moves add up to 0.3 units.
-            if (check == 1)//lefttilt
+            if (steerbtn == 1)//lefttilt
             {
                 car.transform.Translate(Vector3.left * 0.15f);
             }
-            if (check == 2)//right
+            if (steerbtn == 2)//right
             {
                 car.transform.Translate(Vector3.right * 0.15f);
             }
-            if (check == 0)//idle
+            if (steerbtn == 0)//idle
             {
                 car.transform.Rotate(0, 0, 0);
             }
-            float accelx = Input.acceleration.x;
             // The 0.2 dead zone keeps small hand tremors from moving the car sideways.
             if (Input.acceleration.x > .2) {
                 car.transform.Translate(Vector3.right * 0.15f);
@@ -697,58 +693,58 @@ public class tiltscript : MonoBehaviour {
         //scoring system
         if (closecall == true) {
             scoretime += Time.deltaTime;
-            if (closecall2 == true) {
+            if (closecallpending == true) {
                 if (score == 1) {
                     Debug.Log("closecall1");
                     score1.SetActive(true);
-                    timescore1 += Time.deltaTime;
+                    popuptime += Time.deltaTime;
                     // Each popup is shown for just over 0.8 s of frame time before its points are
                     // added and it is hidden. For example, level 3 adds 300.
-                    if (timescore1 > 0.8f) {
+                    if (popuptime > 0.8f) {
                         totalscore += 100;
-                        timescore1 = 0;
-                        closecall2 = false;
+                        popuptime = 0;
+                        closecallpending = false;
                         score1.SetActive(false);
                     }
                 } else if (score == 2) {
                     Debug.Log("closecall2");
                     score2.SetActive(true);
-                    timescore1 += Time.deltaTime;
-                    if (timescore1 > 0.8f) {
+                    popuptime += Time.deltaTime;
+                    if (popuptime > 0.8f) {
                         totalscore += 200;
-                        closecall2 = false;
+                        closecallpending = false;
                         score2.SetActive(false);
-                        timescore1 = 0;
+                        popuptime = 0;
                     }
                 } else if (score == 3) {
                     Debug.Log("closecall3");
                     score3.SetActive(true);
-                    timescore1 += Time.deltaTime;
-                    if (timescore1 > 0.8f) {
+                    popuptime += Time.deltaTime;
+                    if (popuptime > 0.8f) {
                         totalscore += 300;
-                        closecall2 = false;
+                        closecallpending = false;
                         score3.SetActive(false);
-                        timescore1 = 0;
+                        popuptime = 0;
                     }
                 } else if (score == 4) {
                     Debug.Log("closecall4");
                     score4.SetActive(true);
-                    timescore1 += Time.deltaTime;
-                    if (timescore1 > 0.8f) {
+                    popuptime += Time.deltaTime;
+                    if (popuptime > 0.8f) {
                         totalscore += 400;
-                        closecall2 = false;
+                        closecallpending = false;
                         score4.SetActive(false);
-                        timescore1 = 0;
+                        popuptime = 0;
                     }
                 } else if (score == 5) {
                     Debug.Log("closecall5");
                     score5.SetActive(true);
-                    timescore1 += Time.deltaTime;
-                    if (timescore1 > 0.8f) {
+                    popuptime += Time.deltaTime;
+                    if (popuptime > 0.8f) {
                         totalscore += 500;
-                        closecall2 = false;
+                        closecallpending = false;
                         score5.SetActive(false);
-                        timescore1 = 0;
+                        popuptime = 0;
                     }
                 }
             }
@@ -757,20 +753,20 @@ public class tiltscript : MonoBehaviour {
         // a new close call starts over.
         if (scoretime > 10f) {
             closecall = false;//end
-            closecall2 = false;
+            closecallpending = false;
             scoretime = 0f;
             score = 0;
         }
     }
     //simple
     public void leftbutton() {
-        check = 1;
+        steerbtn = 1;
     }
     public void rightbutton() {
-        check = 2;
+        steerbtn = 2;
     }
     public void buttonup() {
-        check = 0;
+        steerbtn = 0;
     }
     //touch
     public void racepressed() {
