@@ -14,7 +14,7 @@ public class follow : MonoBehaviour
     /// <summary>
     /// Each waypoint trigger adds 0.5, so two triggers advance one target.
     /// </summary>
-    double i;
+    double targetProgress;
     public Vector3 pos;
     public Transform steerting;
     public Transform player;
@@ -22,7 +22,7 @@ public class follow : MonoBehaviour
     float lastDist;
     void Start()
     {
-        i = 0; 
+        targetProgress = 0; 
         StartCoroutine(IncreaseSpeed());
     }
     void Update()
@@ -32,14 +32,14 @@ public class follow : MonoBehaviour
             curSpeed = maxSpeed;
         }
         
-        float step = 1*Time.deltaTime;
+        float step = Time.deltaTime;
         // Truncates, so 1.5 still targets index 1; past the last target the car stays on it.
-        int d = Mathf.Min((int)i, target.Length - 1);
+        int targetIndex = Mathf.Min((int)targetProgress, target.Length - 1);
         player.GetComponent<Animator>().enabled = true;
         // curSpeed is a distance per frame, not scaled by deltaTime.
-        transform.position = Vector3.MoveTowards(transform.position, target[d].position, curSpeed); //moves the car towards the target
-        transform.rotation = Quaternion.Lerp(transform.rotation, target[d].rotation, step); //car car rotation towards target 
-        steerting.rotation = Quaternion.Lerp(steerting.rotation, target[d].rotation, step);
+        transform.position = Vector3.MoveTowards(transform.position, target[targetIndex].position, curSpeed); //moves the car towards the target
+        transform.rotation = Quaternion.Lerp(transform.rotation, target[targetIndex].rotation, step); //car car rotation towards target 
+        steerting.rotation = Quaternion.Lerp(steerting.rotation, target[targetIndex].rotation, step);
         
        
         // Treats the distance as radians on a unit wheel: 0.1 gives about 5.7 degrees.
@@ -47,21 +47,21 @@ public class follow : MonoBehaviour
                      
         Wheel1.transform.Rotate(turnSpeed, 0, 0);
         Wheel2.transform.Rotate(turnSpeed, 0, 0);
-        float a = (transform.position - target[d].position).magnitude;
-        if (a < lastDist)
+        float distance = (transform.position - target[targetIndex].position).magnitude;
+        if (distance < lastDist)
         {
-            lastDist = a;
+            lastDist = distance;
         }
         else
         {
-            lastDist = a;
+            lastDist = distance;
         }
     }
     void OnTriggerEnter(Collider other)
     {
         if (other.gameObject.tag == "waypoint")
         {
-            i = i + 0.5;
+            targetProgress = targetProgress + 0.5;
         }
     }
     IEnumerator IncreaseSpeed()
