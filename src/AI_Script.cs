@@ -5,7 +5,7 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
-/// Computer car that follows two checkpoint chains. bol1 chooses the chain: false follows
+/// Computer car that follows two checkpoint chains. secondRoute chooses the chain: false follows
 /// activeWayPoint (WayPoint2), true follows activeWayPoint2 (WayPoint).
 /// </summary>
 [Serializable]
@@ -30,7 +30,7 @@ public class AI_Script : UnityEngine.MonoBehaviour
     private bool collion;
     private float _originalRotX;
     private float _originalRotZ;
-    private bool bol1;
+    private bool secondRoute;
     private bool reset;
     private int path;
     private int route = 1;
@@ -68,7 +68,7 @@ public class AI_Script : UnityEngine.MonoBehaviour
             // In local space x points right and z forward, so Atan2(x, z) is the heading error. A
             // target at (1, 0, 1) gives 45 degrees, which is clamped to 25.
             float steerAngle = UnityEngine.Mathf.Atan2(localTarget.x, localTarget.z);
-            steerAngle *= 57.29578f;
+            steerAngle *= UnityEngine.Mathf.Rad2Deg;
             steerAngle = UnityEngine.Mathf.Clamp(steerAngle, -steerMaxAngle, steerMaxAngle);
             frontLeftWheel.localEulerAngles = new UnityEngine.Vector3(0, steerAngle, 0);
             frontRightWheel.localEulerAngles = new UnityEngine.Vector3(0, steerAngle, 0);
@@ -120,7 +120,7 @@ public class AI_Script : UnityEngine.MonoBehaviour
         // time is never assigned here and stays 0, so this is seconds since load minus one.
         timeCount = UnityEngine.Time.time - time - 1;
         UnityEngine.Vector3 targetPosition;
-        if (!bol1)
+        if (!secondRoute)
         {
             targetPosition = activeWayPoint.CalculateTargetPosition(transform.position);
             // route records which chain is being followed, so ResetCar can turn toward the same
@@ -161,7 +161,7 @@ public class AI_Script : UnityEngine.MonoBehaviour
         UnityEngine.Vector3 rayDirection = transform.forward;
         // The 40 scale only sets the direction; the distance limit is the 40 passed to Raycast.
         // Layer mask 256 is layer 8 only.
-        rayDirection = new UnityEngine.Vector3(rayDirection.x, rayDirection.y, rayDirection.z) * 40;
+        rayDirection = rayDirection * 40;
         UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
         var leftOrigin = new UnityEngine.Vector3(frontLeftWheel.transform.position.x, frontLeftWheel.transform.position.y + 0.6f, frontLeftWheel.transform.position.z);
         var leftHit = UnityEngine.Physics.Raycast(leftOrigin, rayDirection, out hitInfo, 40, layerMask);
@@ -171,10 +171,10 @@ public class AI_Script : UnityEngine.MonoBehaviour
         if (leftHit && hitInfo.collider.gameObject.name == "Body" &&
             path == 0)
         {
-            if (bol1)
-                bol1 = false;
+            if (secondRoute)
+                secondRoute = false;
             else
-                bol1 = true;
+                secondRoute = true;
             path = 1;
         }
         var rightOrigin = new UnityEngine.Vector3(frontRightWheel.transform.position.x, frontRightWheel.transform.position.y + 0.6f, frontRightWheel.transform.position.z);
@@ -182,10 +182,10 @@ public class AI_Script : UnityEngine.MonoBehaviour
         if (rightHit && hitInfo.collider.gameObject.name == "Body" &&
             path == 0)
         {
-            if (bol1)
-                bol1 = false;
+            if (secondRoute)
+                secondRoute = false;
             else
-                bol1 = true;
+                secondRoute = true;
             path = 1;
         }
         // Below speed 4, a new coroutine starts every frame, so many can be waiting at once. Each

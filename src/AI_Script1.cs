@@ -5,8 +5,8 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
-/// Same driver as AI_Script with the chains swapped: bol1 false follows activeWayPoint (WayPoint),
-/// true follows activeWayPoint2 (WayPoint2).
+/// Same driver as AI_Script with the chains swapped: secondRoute false follows activeWayPoint
+/// (WayPoint), true follows activeWayPoint2 (WayPoint2).
 /// </summary>
 [Serializable]
 public class AI_Script1 : UnityEngine.MonoBehaviour
@@ -30,7 +30,7 @@ public class AI_Script1 : UnityEngine.MonoBehaviour
     private bool collion;
     private float _originalRotX;
     private float _originalRotZ;
-    private bool bol1;
+    private bool secondRoute;
     private bool reset;
     private int path;
     private int route = 1;
@@ -68,7 +68,7 @@ public class AI_Script1 : UnityEngine.MonoBehaviour
             // Local x is right and z forward, so Atan2(x, z) is the heading error. A target at (1,
             // 0, 1) gives 45 degrees, clamped to 25.
             float steerAngle = UnityEngine.Mathf.Atan2(localTarget.x, localTarget.z);
-            steerAngle *= 57.29578f;
+            steerAngle *= UnityEngine.Mathf.Rad2Deg;
             steerAngle = UnityEngine.Mathf.Clamp(steerAngle, -steerMaxAngle, steerMaxAngle);
             frontLeftWheel.localEulerAngles = new UnityEngine.Vector3(0, steerAngle, 0);
             frontRightWheel.localEulerAngles = new UnityEngine.Vector3(0, steerAngle, 0);
@@ -119,7 +119,7 @@ public class AI_Script1 : UnityEngine.MonoBehaviour
         // time stays 0, so this is seconds since load minus one.
         timeCount = UnityEngine.Time.time - time - 1;
         UnityEngine.Vector3 targetPosition;
-        if (!bol1)
+        if (!secondRoute)
         {
             targetPosition = activeWayPoint.CalculateTargetPosition(transform.position);
             // route tells ResetCar which chain to turn toward.
@@ -157,7 +157,7 @@ public class AI_Script1 : UnityEngine.MonoBehaviour
     {
         UnityEngine.Vector3 rayDirection = transform.forward;
         // The range limit comes from the Raycast distance of 40. Mask 256 selects layer 8 only.
-        rayDirection = new UnityEngine.Vector3(rayDirection.x, rayDirection.y, rayDirection.z) * 40;
+        rayDirection = rayDirection * 40;
         UnityEngine.RaycastHit hitInfo = default(UnityEngine.RaycastHit);
         var leftOrigin = new UnityEngine.Vector3(frontLeftWheel.transform.position.x, frontLeftWheel.transform.position.y + 0.6f, frontLeftWheel.transform.position.z);
         var leftHit = UnityEngine.Physics.Raycast(leftOrigin, rayDirection, out hitInfo, 40, layerMask);
@@ -166,10 +166,10 @@ public class AI_Script1 : UnityEngine.MonoBehaviour
         if (leftHit && hitInfo.collider.gameObject.name == "Body" &&
             path == 0)
         {
-            if (bol1)
-                bol1 = false;
+            if (secondRoute)
+                secondRoute = false;
             else
-                bol1 = true;
+                secondRoute = true;
             path = 1;
         }
         var rightOrigin = new UnityEngine.Vector3(frontRightWheel.transform.position.x, frontRightWheel.transform.position.y + 0.6f, frontRightWheel.transform.position.z);
@@ -177,10 +177,10 @@ public class AI_Script1 : UnityEngine.MonoBehaviour
         if (rightHit && hitInfo.collider.gameObject.name == "Body" &&
             path == 0)
         {
-            if (bol1)
-                bol1 = false;
+            if (secondRoute)
+                secondRoute = false;
             else
-                bol1 = true;
+                secondRoute = true;
             path = 1;
         }
         // Starts a coroutine every frame while speed is under 4, so several can be waiting at

@@ -42,11 +42,11 @@ public class AITests : Game
         Race(1, 0, "Simple");
         AI_Script driver = Script<AI_Script>();
         Do("200");
-        Assert.False(Field<bool>(driver, "bol1"));
+        Assert.False(Field<bool>(driver, "secondRoute"));
         Do("120");
-        Assert.True(Field<bool>(driver, "bol1"));
+        Assert.True(Field<bool>(driver, "secondRoute"));
         Do("60");
-        Assert.True(Field<bool>(driver, "bol1"));
+        Assert.True(Field<bool>(driver, "secondRoute"));
     }
 
     [Fact]
