@@ -10,7 +10,7 @@ public class carinstantiate : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// First car spawns at once instead of waiting a full maxtime.
-		car = (Rigidbody)Instantiate(carclone, carposition.position, carposition.rotation);
+		car = Instantiate(carclone, carposition.position, carposition.rotation);
 					// Direction comes from this spawner's facing, not carposition's rotation.
 					car.velocity = transform.TransformDirection(Vector3.forward*speed);
 	}
@@ -20,7 +20,7 @@ public class carinstantiate : MonoBehaviour {
 		timer = timer + Time.deltaTime;
 		if(timer>maxtime)
 		{
-			 car = (Rigidbody)Instantiate(carclone, carposition.position, carposition.rotation);
+			 car = Instantiate(carclone, carposition.position, carposition.rotation);
 					car.velocity = transform.TransformDirection(Vector3.forward*speed);
 					// Reset to zero drops the overshoot, so each gap runs slightly past maxtime.
 					timer = 0f;

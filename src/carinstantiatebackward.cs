@@ -10,7 +10,7 @@ public class carinstantiatebackward : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// First car spawns at once instead of waiting a full maxtime.
-		car = (Rigidbody)Instantiate(carclone, carposition.position, carposition.rotation);
+		car = Instantiate(carclone, carposition.position, carposition.rotation);
 					// Moves opposite this spawner's facing, whatever carposition's rotation is.
 					car.velocity = transform.TransformDirection(Vector3.back*speed);
 	}
@@ -20,7 +20,7 @@ public class carinstantiatebackward : MonoBehaviour {
 		timer = timer + Time.deltaTime;
 		if(timer>maxtime)
 		{
-			 car = (Rigidbody)Instantiate(carclone, carposition.position, carposition.rotation);
+			 car = Instantiate(carclone, carposition.position, carposition.rotation);
 					car.velocity = transform.TransformDirection(Vector3.back*speed);
 					// Reset to zero drops the overshoot, so each gap runs slightly past maxtime.
 					timer = 0f;

@@ -10,7 +10,7 @@ public class carinstntiateleft : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// First car spawns at once instead of waiting a full maxtime.
-		car = (Rigidbody)Instantiate(carclone, carposition.position, carposition.rotation);
+		car = Instantiate(carclone, carposition.position, carposition.rotation);
 					// Moves to this spawner's left, whatever carposition's rotation is.
 					car.velocity = transform.TransformDirection(Vector3.left*speed);
 	}
@@ -20,7 +20,7 @@ public class carinstntiateleft : MonoBehaviour {
 		timer = timer + Time.deltaTime;
 		if(timer>maxtime)
 		{
-			 car = (Rigidbody)Instantiate(carclone, carposition.position, carposition.rotation);
+			 car = Instantiate(carclone, carposition.position, carposition.rotation);
 					car.velocity = transform.TransformDirection(Vector3.left*speed);
 					// Reset to zero drops the overshoot, so each gap runs slightly past maxtime.
 					timer = 0f;

@@ -12,9 +12,9 @@ namespace UnityEngine
         public virtual string name { get; set; }
 
         /// <summary>Clones the original's whole object with its components, places the clone and returns its matching part.</summary>
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            GameObject source = original as GameObject ?? ((Component)original).gameObject;
+            GameObject source = original as GameObject ?? (original as Component).gameObject;
             GameObject clone = new GameObject(source.name + "(Clone)");
             clone.tag = source.tag;
             clone.layer = source.layer;
@@ -29,7 +29,7 @@ namespace UnityEngine
             }
             clone.transform.position = position;
             clone.transform.rotation = rotation;
-            return match;
+            return (T)match;
         }
     }
 
